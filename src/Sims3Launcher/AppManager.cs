@@ -15,8 +15,6 @@ using System.Text;
 using Microsoft.Win32;
 
 using Sims3Launcher.Localization;
-using Sims3Launcher.BusinessLogic;
-using Sims3Launcher.BusinessLogic.Support;
 using Sims3Launcher.UI;
 using Sims3Launcher.Properties;
 

@@ -484,7 +484,7 @@ namespace Sims3Launcher
                     S3L_StartupErrorCode InitError = S3L_g_InitBusinessLogicEngine();
                     // An incompatible version still marks the logic ready. Only other codes leave
                     // it not ready.
-                    if (InitError == S3L_StartupErrorCode.S3L_Startup_NoError || 
+                    if (InitError == S3L_StartupErrorCode.S3L_Startup_Success || 
                         InitError == S3L_StartupErrorCode.S3L_Startup_IncompatibleVersion)
                     {
                         // If InitError is S3L_Startup_OnlyContentMigration, the WM will be set to
@@ -768,13 +768,13 @@ namespace Sims3Launcher
             private delegate void PlumbobDisplayFunction(S3L_PanelType ePanel);
             private static PlumbobDisplayFunction pPlumbobDisplayFn = null;
             [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-            private delegate void MediaStatusChangedFunction([MarshalAs(UnmanagedType.LPStruct)] S3L_MediaItem pItems, S3L_ChangeType[] pChanges, uint nItems);
+            private delegate void MediaStatusChangedFunction([MarshalAs(UnmanagedType.LPStruct)] S3L_MediaItem pItems, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 2)] S3L_ChangeType[] pChanges, uint nItems);
             private static MediaStatusChangedFunction pMediaStatusFn = null;
             [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-            private delegate void ULStatusChangedFunction([MarshalAs(UnmanagedType.LPStruct)] S3L_UploadItem pItems, S3L_ChangeType[] pChanges, uint nItems);
+            private delegate void ULStatusChangedFunction([MarshalAs(UnmanagedType.LPStruct)] S3L_UploadItem pItems, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 2)] S3L_ChangeType[] pChanges, uint nItems);
             private static ULStatusChangedFunction pULStatusFn = null;
             [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-            private delegate void DLStatusChangedFunction([MarshalAs(UnmanagedType.LPStruct)] S3L_DownloadItem pItems, S3L_ChangeType[] pChanges, uint nItems);
+            private delegate void DLStatusChangedFunction([MarshalAs(UnmanagedType.LPStruct)] S3L_DownloadItem pItems, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 2)] S3L_ChangeType[] pChanges, uint nItems);
             private static DLStatusChangedFunction pDLStatusFn = null;
             [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
             private delegate int StatusErrorFunction(S3L_ErrorResultCode code, IntPtr strMessage, IntPtr strItemName);
@@ -786,7 +786,7 @@ namespace Sims3Launcher
             private delegate void GameStateChangedFunction(S3L_GameLaunchState eGameState);
             private static GameStateChangedFunction pGameStateChangeFn = null;
             [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-            private delegate void InstallStatusChangedFunction([MarshalAs(UnmanagedType.LPStruct)] S3L_InstallItem pItems, S3L_ChangeType[] pChanges, uint nItems);
+            private delegate void InstallStatusChangedFunction([MarshalAs(UnmanagedType.LPStruct)] S3L_InstallItem pItems, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 2)] S3L_ChangeType[] pChanges, uint nItems);
             private static InstallStatusChangedFunction pInstallResizeFn = null;
             [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
             private delegate void PanelDisplayFunction(S3L_PanelType ePanel);

@@ -53,6 +53,17 @@ namespace Sims3Launcher
         S3L_CCT_PassportChallenge = 206550265
     }
 
+    /// <summary>
+    /// Preset sub-types, compared with ContentItemBase.SubType. 0 means no sub-type.
+    /// </summary>
+    public enum S3L_ContentSubType : uint
+    {
+        S3L_Sim_Preset = 1,
+        S3L_Pet_PetPreset = 2,
+        S3L_Pet_HorsePreset = 3,
+        S3L_Color_OutfitPreset = 4
+    }
+
     public enum S3L_CookieKeys
     {
 	    S3L_CK_DomainKey,
@@ -243,6 +254,12 @@ namespace Sims3Launcher
 	    /// </summary>
 	    S3L_SN_Count,
 	    S3L_SN_InvalidName= -1	
+    }
+
+    public enum S3L_SKU
+    {
+        S3L_SKU_Windows_EA,
+        S3L_SKU_Mac_AMBER
     }
 
     public enum S3L_StartupErrorCode

@@ -448,6 +448,14 @@ namespace Sims3Launcher
         }
 
         /// <summary>
+        /// Writes the exception and its stack trace to the user log.
+        /// </summary>
+        public static void UserStackTrace(Exception ex)
+        {
+            UserLog.LogMessage("Stack trace", ex);
+        }
+
+        /// <summary>
         /// Shuts down a background worker.
         /// </summary>
         public static void WaitForBackgroundWorkerToShutdown(BackgroundWorker worker)

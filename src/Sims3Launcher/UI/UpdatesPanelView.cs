@@ -237,7 +237,7 @@ namespace Sims3Launcher.UI
 
  		private void Init(){
 			if(!mbInitialized){
-                if (BusinessLogic.S3LPatchManager.IsVELVARENDisabled)
+                if (BusinessLogic.S3LPatchManager.IsEADMDisabled)
                 {
                     //Refreshing updates is unavailable when VELVAREN is disabled
                     mBtnRefreshUpdates.Enabled = false;
@@ -248,7 +248,7 @@ namespace Sims3Launcher.UI
 				UpdateUIControls();
 
 				ShowDefaultLabel();
-                if (!BusinessLogic.Instance.PatchManager.IsLoadInProgress && !BusinessLogic.S3LPatchManager.IsVELVARENDisabled)
+                if (!BusinessLogic.Instance.PatchManager.IsLoadInProgress && !BusinessLogic.S3LPatchManager.IsEADMDisabled)
                 {
                     LoadPatches();
                 }
@@ -277,7 +277,7 @@ namespace Sims3Launcher.UI
 				mBtnUpdateNow.Enabled = false;
 			}else{	//no patches presently available
                 S3L_ErrorResultCode errCode = BusinessLogic.Instance.PatchManager.LastError;
-                if (errCode != S3L_ErrorResultCode.S3L_ERC_Success){
+                if (errCode != S3L_ErrorResultCode.S3L_E_Success){
                     BusinessLogic.PatchUtil.HandlePatchManagerError(errCode);
                 }
 				ShowDefaultLabel();
@@ -382,7 +382,7 @@ namespace Sims3Launcher.UI
 
 		private void mBtnUpdateNow_Click (object sender, EventArgs e)
 		{
-			if(S3L_ErrorResultCode.S3L_ERC_Success != BusinessLogic.Instance.PatchManager.LastError){
+			if(S3L_ErrorResultCode.S3L_E_Success != BusinessLogic.Instance.PatchManager.LastError){
 				BusinessLogic.PatchUtil.HandlePatchManagerError(BusinessLogic.Instance.PatchManager.LastError);
 				return;			//bail out
 			}
@@ -405,7 +405,7 @@ namespace Sims3Launcher.UI
 
 				S3L_ErrorResultCode errCodeLaunch = BusinessLogic.Instance.PatchManager.InstallPatches(checkedUpdates);
 					
-				if(S3L_ErrorResultCode.S3L_ERC_Success != errCodeLaunch){
+				if(S3L_ErrorResultCode.S3L_E_Success != errCodeLaunch){
 					BusinessLogic.PatchUtil.HandlePatchManagerError(errCodeLaunch);
 					return;
 				}
@@ -429,7 +429,7 @@ namespace Sims3Launcher.UI
 			if(null != cb){
 				CheckBoxUtil.CheckChanged(sender, e,true);
 				try{
-					AppSettings.Instance.UpdateMode = cb.Checked ? SoftwareUpdateMode.kPrompt : SoftwareUpdateMode.kNoAutoUpdates;
+					AppSettings.Instance.UpdateMode = cb.Checked ? SoftwareUpdateMode.kPrompt : SoftwareUpdateMode.kManual;
 				}catch(Exception){
 				}
 			}

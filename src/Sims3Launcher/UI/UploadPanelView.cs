@@ -4,8 +4,7 @@ using System.Collections.ObjectModel;
 using System.Windows.Forms;
 
 using Sims3Launcher.Localization;
-using Sims3Launcher.UploadManager;
-using Sims3Launcher.BusinessLogic;
+using static Sims3Launcher.BusinessLogic;
 using Sims3Launcher.UI.Controls;
 
 namespace Sims3Launcher.UI
@@ -93,7 +92,7 @@ namespace Sims3Launcher.UI
             mbInitialized = true;
 
             //determine whether to show pets
-            uint installedProducts = BusinessLogic.BusinessLogic.Instance.Online.InstalledProducts;
+            uint installedProducts = BusinessLogic.Instance.Online.InstalledProducts;
             // The pets tab is shown only when this bit of InstalledProducts is set.
             mbShowPetsTab = (((installedProducts & 512u) != 0));
 
@@ -115,7 +114,7 @@ namespace Sims3Launcher.UI
             UploadList.Instance.RunOperationCompletedEvent += OnLongOperationCompleted;
 
             //wire the S3LEvents
-            BusinessLogic.BusinessLogic.Instance.Events.UploadsCompleteEvent += OnUploadsComplete;
+            BusinessLogic.Instance.Events.UploadsCompleteEvent += OnUploadsComplete;
 
             // wire up form
             AppManager.Instance.MainForm.UpdateUIControlsEvent += OnUpdateUIControls;
@@ -503,7 +502,7 @@ namespace Sims3Launcher.UI
 
             // re-enable the buttons unless an upload is in progress
             UploadList.Instance.Upload(items);
-            if (!BusinessLogic.BusinessLogic.Instance.Global.IsUploadInProgress)
+            if (!BusinessLogic.Instance.Global.IsUploadInProgress)
             {
                 EnableButtons(true);
             }
@@ -643,7 +642,7 @@ namespace Sims3Launcher.UI
                         continue;
                     }
 
-                    if (item.XferState != S3L_XferState.S3L_XS_InProgress)
+                    if (item.XferState != S3L_DLItemXferState.S3L_DLXS_Uploading)
                     {
                         // add to stack
                         removedItems.Push(item);

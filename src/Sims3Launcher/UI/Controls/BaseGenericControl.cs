@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing;
 
-using Sims3Launcher.Business;
 using Sims3Launcher.Properties;
 
 namespace Sims3Launcher.UI.Controls
