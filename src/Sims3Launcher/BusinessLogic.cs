@@ -2605,7 +2605,10 @@ namespace Sims3Launcher
 
                 // name the thread so we can spot it while debugging, and
                 // print meaningful messages in breakpoints
-                Thread.CurrentThread.Name = "UpdatesListThread";
+                if (Thread.CurrentThread.Name == null)
+                {
+                    Thread.CurrentThread.Name = "UpdatesListThread";
+                }
                 S3L_ErrorResultCode result = GetGamePatches();
                 if (result == S3L_ErrorResultCode.S3L_E_Success)
                 {

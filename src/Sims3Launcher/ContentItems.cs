@@ -950,7 +950,9 @@ namespace Sims3Launcher
     {
 		public MediaItem(BusinessLogic.S3L_MediaItem item)
             : base(item)
-        { }
+        {
+            Description = item.Description;
+        }
 
         /// <summary>
         /// The description is assigned after the upload update, so no event reports a description

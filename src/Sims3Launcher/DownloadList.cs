@@ -103,8 +103,12 @@ namespace Sims3Launcher
             BackgroundWorker w = sender as BackgroundWorker;
 
             // Setting Thread.Name a second time on the same thread throws
-            // InvalidOperationException, and the pool may reuse a thread for a later load.
-            Thread.CurrentThread.Name = "DownloadListThread";
+            // InvalidOperationException, and the pool may reuse a thread for a later load, so
+            // only a thread without a name is named.
+            if (Thread.CurrentThread.Name == null)
+            {
+                Thread.CurrentThread.Name = "DownloadListThread";
+            }
 
             foreach (BusinessLogic.S3L_DownloadItem item in BusinessLogic.Instance.Download)
             {

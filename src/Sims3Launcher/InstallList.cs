@@ -88,7 +88,10 @@ namespace Sims3Launcher
 
             BackgroundWorker w = sender as BackgroundWorker;
 
-            Thread.CurrentThread.Name = "InstallListThread";
+            if (Thread.CurrentThread.Name == null)
+            {
+                Thread.CurrentThread.Name = "InstallListThread";
+            }
 
             foreach (BusinessLogic.S3L_InstallItem item in BusinessLogic.Instance.Install)
             {

@@ -118,7 +118,10 @@ namespace Sims3Launcher
 
             BackgroundWorker w = sender as BackgroundWorker;
 
-            Thread.CurrentThread.Name = "UploadListThread";
+            if (Thread.CurrentThread.Name == null)
+            {
+                Thread.CurrentThread.Name = "UploadListThread";
+            }
 
             foreach (BusinessLogic.S3L_UploadItem item in BusinessLogic.Instance.Upload)
             {

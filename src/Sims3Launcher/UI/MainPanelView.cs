@@ -658,7 +658,7 @@ namespace Sims3Launcher.UI
 			{
 				if (AppSettings.Instance.IsFirstRun)
 				{
-					Uri firstRunUri = ContentUrl;
+					Uri firstRunUri = FirstRunUrl;
 					if (firstRunUri != null)
 					{
 						Navigate(firstRunUri);
