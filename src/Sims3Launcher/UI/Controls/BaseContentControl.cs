@@ -237,14 +237,19 @@ namespace Sims3Launcher.UI.Controls
 
 		/// <summary>
 		/// Each paint copies the item's checked state and thumbnail back into the controls. Setting
-		/// Checked raises CheckedChanged only when the value actually changes.
+		/// Checked raises CheckedChanged only when the value actually changes. The thumbnail is set
+		/// only when it changed: setting it repaints the thumbnail, and a thumbnail with a region
+		/// repaints this row again.
 		/// </summary>
 		private void BaseContentControl_Paint(object sender, PaintEventArgs e)
 		{
 			if (mContentItem != null)
 			{
 				Checked = mContentItem.Checked;
-				mThumbnail.Image = mContentItem.Thumbnail;
+				if (mThumbnail.Image != mContentItem.Thumbnail)
+				{
+					mThumbnail.Image = mContentItem.Thumbnail;
+				}
 			}
 			else
 			{

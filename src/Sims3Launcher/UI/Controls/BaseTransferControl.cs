@@ -447,14 +447,18 @@ namespace Sims3Launcher.UI.Controls
         /// <summary>
         /// Every paint brings the checkbox and thumbnail back in line with the item. CheckBox
         /// raises CheckedChanged only when the value really changes, so repeated paints do not
-        /// report the same state again.
+        /// report the same state again. The thumbnail is set only when it changed: setting it
+        /// repaints the thumbnail, and a thumbnail with a region repaints this row again.
         /// </summary>
         private void BaseTransferControl_Paint(object sender, PaintEventArgs e)
         {
             if (mTransferItem != null)
             {
                 Checked = mTransferItem.Checked;
-                mThumbnail.Image = mTransferItem.Thumbnail;
+                if (mThumbnail.Image != mTransferItem.Thumbnail)
+                {
+                    mThumbnail.Image = mTransferItem.Thumbnail;
+                }
             }
             else
             {
