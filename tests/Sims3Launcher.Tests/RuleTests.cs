@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
 using Sims3Launcher.Localization;
 using Xunit;
 
@@ -6,9 +10,70 @@ namespace Sims3Launcher.Tests
     public class RuleTests
     {
         [Fact]
-        public void SizeStringUsesBinaryUnits()
+        public void SizesUseBinaryUnitsAndWholeKilobytes()
         {
-            Assert.Equal("1 KB", LocaleUtils.GenerateSizeString(1536));
+            Assert.Equal("0 " + Strings.kFileSizeUnit_Kilobyte, LocaleUtils.GenerateSizeString(1023));
+            Assert.Equal("1 " + Strings.kFileSizeUnit_Kilobyte, LocaleUtils.GenerateSizeString(2047));
+            Assert.Equal(1.5f.ToString("F") + " " + Strings.kFileSizeUnit_Megabyte, LocaleUtils.GenerateSizeString(3 * 512 * 1024));
+            Assert.Equal(2f.ToString("F") + " " + Strings.kFileSizeUnit_Gigabyte, LocaleUtils.GenerateSizeString(2L * 1024 * 1024 * 1024));
+        }
+
+        [Fact]
+        public void EachTabShowsItsOwnTypes()
+        {
+            DownloadItem human = Item(S3L_ContentType.S3L_CCT_CASPart, 0, 0);
+            DownloadItem pet = Item(S3L_ContentType.S3L_CCT_CASPart, 0, 0x0200);
+            DownloadItem coat = Item(S3L_ContentType.S3L_CCT_CoatSet, 0, 0);
+            DownloadItem world = Item(S3L_ContentType.S3L_CCT_World, 0, 0);
+            DownloadItem horse = Item(S3L_ContentType.S3L_CCT_Preset, (uint)S3L_ContentSubType.S3L_Pet_HorsePreset, 0);
+            DownloadItem outfit = Item(S3L_ContentType.S3L_CCT_Preset, (uint)S3L_ContentSubType.S3L_Color_OutfitPreset, 0);
+            DownloadItem shot = Item(S3L_ContentType.S3L_CCT_Screenshot, 0, 0);
+
+            Assert.True(Utility.DoesFilterMatch(S3L_ContentType.S3L_CCT_Unknown, false, shot));
+            Assert.True(Utility.DoesFilterMatch(S3L_ContentType.S3L_CCT_Sim, false, human));
+            Assert.False(Utility.DoesFilterMatch(S3L_ContentType.S3L_CCT_Sim, false, pet));
+            Assert.True(Utility.DoesFilterMatch(S3L_ContentType.S3L_CCT_Sim, true, pet));
+            Assert.True(Utility.DoesFilterMatch(S3L_ContentType.S3L_CCT_Sim, true, coat));
+            Assert.False(Utility.DoesFilterMatch(S3L_ContentType.S3L_CCT_Sim, false, coat));
+            Assert.True(Utility.DoesFilterMatch(S3L_ContentType.S3L_CCT_Lot, false, world));
+            Assert.True(Utility.DoesFilterMatch(S3L_ContentType.S3L_CCT_Object, false, horse));
+            Assert.True(Utility.DoesFilterMatch(S3L_ContentType.S3L_CCT_Pattern, false, outfit));
+            Assert.False(Utility.DoesFilterMatch(S3L_ContentType.S3L_CCT_Object, false, outfit));
+            Assert.True(Utility.DoesFilterMatch(S3L_ContentType.S3L_CCT_Screenshot, false, shot));
+            Assert.False(Utility.DoesFilterMatch(S3L_ContentType.S3L_CCT_Video, false, shot));
+        }
+
+        [Fact]
+        public void LauncherCommandsAreReadOnceEachAndMissingFilesAreNotSent()
+        {
+            string file = Path.GetTempFileName();
+            File.Delete(Utility.LauncherCommandFile);
+            Utility.SendInstallRequest(file);
+            Utility.SendInstallRequest(file + ".missing");
+            Utility.SendDownloadRequest("sims3://download/A");
+            Utility.SendInstallRequest(file);
+
+            Assert.Equal(new List<string> { file, "sims3://download/A" }, Utility.ReceiveLauncherCommands());
+            Assert.False(Utility.HasLauncherCommands);
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void AnUnknownLocaleIsRefusedAndKeepsTheCurrentOne()
+        {
+            string current = Locale.Instance.LocaleName;
+            Assert.ThrowsAny<ArgumentException>(() => Locale.Instance.LocaleName = "xx-YY");
+            Assert.Equal(current, Locale.Instance.LocaleName);
+        }
+
+        private static DownloadItem Item(S3L_ContentType type, uint subType, uint agsFlags)
+        {
+            BusinessLogic.S3L_DownloadItem native = new BusinessLogic.S3L_DownloadItem();
+            native.nType = type;
+            native.nSubType = subType;
+            native.nAGSFlags = agsFlags;
+            typeof(BusinessLogic.S3L_GenericItem).GetField("szContentName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(native, new byte[512]);
+            return new DownloadItem(native);
         }
     }
 }

@@ -1,0 +1,70 @@
+using System;
+using System.IO;
+using System.Linq;
+using Sims3Launcher.Localization;
+using Sims3Launcher.UI;
+using Xunit;
+
+namespace Sims3Launcher.Tests
+{
+    [Collection("Launcher")]
+    public class DownloadTests
+    {
+        private readonly Launcher mLauncher;
+        private readonly DownloadPanelView mPanel;
+
+        public DownloadTests(Launcher launcher)
+        {
+            mLauncher = launcher;
+            mPanel = Launcher.Field<DownloadPanelView>(launcher.Form, "mDownloadPanelView");
+            launcher.Run(() => launcher.Form.OnPanelDisplay(S3L_PanelType.S3L_PT_Downloads));
+        }
+
+        [Fact]
+        public void FilesAndLinksBecomeDownloadsThatInstallAndDelete()
+        {
+            // The -file: argument of the start arrives through the command file.
+            mLauncher.WaitFor(() => mLauncher.Item<DownloadItem>(mPanel, "Start") != null, "the -file: package");
+
+            Utility.SendDownloadRequest("sims3://download/Dress");
+            Utility.SendDownloadRequest("sims3://download/Nothing");
+            mLauncher.WaitFor(() => mLauncher.Item<DownloadItem>(mPanel, "Dress") != null &&
+                mLauncher.Item<DownloadItem>(mPanel, "Dress").XferState == S3L_DLItemXferState.S3L_DLXS_Success, "the linked package");
+            mLauncher.WaitFor(() => mLauncher.Item<DownloadItem>(mPanel, "Nothing") != null, "the link to nothing");
+            DownloadItem nothing = mLauncher.Item<DownloadItem>(mPanel, "Nothing");
+            Assert.Equal(S3L_DLItemXferState.S3L_DLXS_Failure, nothing.XferState);
+            Assert.False(String.IsNullOrEmpty(nothing.StatusText));
+
+            mLauncher.CheckAndClick(mPanel, mLauncher.Item<DownloadItem>(mPanel, "Start"), "mBtnInstall_Click");
+            mLauncher.WaitFor(() => mLauncher.Item<DownloadItem>(mPanel, "Start").IsInstalled, "the installed row");
+            Assert.True(File.Exists(Path.Combine(mLauncher.UserData, "Installed", "Start.Sims3Pack")));
+            Assert.NotNull(InstallList.Instance.Find(mLauncher.Item<DownloadItem>(mPanel, "Start").Key) ?? InstallListItem("Start"));
+
+            mLauncher.Run(() => Launcher.Call(mPanel, "mSelectNoneBtn_Click", mPanel, EventArgs.Empty));
+            mLauncher.CheckAndClick(mPanel, mLauncher.Item<DownloadItem>(mPanel, "Dress"), "mDeleteBtn_Click");
+            Assert.True(mLauncher.Shown(Strings.kPrompt_ConfirmDelete));
+            mLauncher.WaitFor(() => mLauncher.Item<DownloadItem>(mPanel, "Dress") == null, "the deleted row");
+            Assert.False(File.Exists(Path.Combine(mLauncher.UserData, "Downloads", "Dress.Sims3Pack")));
+            Assert.NotNull(mLauncher.Item<DownloadItem>(mPanel, "Start"));
+        }
+
+        [Fact]
+        public void PackageFilesWaitForAQuietGapOfMoreThanFiveSeconds()
+        {
+            string path = Launcher.Package(mLauncher.Root, "Batched", "Pattern");
+            Utility.SendInstallRequest(path);
+            mLauncher.WaitFor(() => !Utility.HasLauncherCommands, "the command file to be read", false);
+            DateTime read = DateTime.Now;
+
+            mLauncher.WaitFor(() => mLauncher.Item<DownloadItem>(mPanel, "Batched") != null, "the batched package");
+            Assert.True(DateTime.Now - read > TimeSpan.FromSeconds(5));
+        }
+
+        private InstalledItem InstallListItem(string name)
+        {
+            InstalledItem found = null;
+            InstallList.Instance.ListOperation(roc => found = roc.FirstOrDefault(i => i.ContentName == name));
+            return found;
+        }
+    }
+}

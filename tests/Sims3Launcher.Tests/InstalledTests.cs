@@ -1,0 +1,45 @@
+using System.IO;
+using Sims3Launcher.Localization;
+using Sims3Launcher.UI;
+using Xunit;
+
+namespace Sims3Launcher.Tests
+{
+    [Collection("Launcher")]
+    public class InstalledTests
+    {
+        private readonly Launcher mLauncher;
+        private readonly ContentPanelView mPanel;
+
+        public InstalledTests(Launcher launcher)
+        {
+            mLauncher = launcher;
+            mPanel = Launcher.Field<ContentPanelView>(launcher.Form, "mContentPanelView");
+            launcher.Run(() => launcher.Form.OnPanelDisplay(S3L_PanelType.S3L_PT_Installs));
+            launcher.WaitFor(() => launcher.Item<InstalledItem>(mPanel, "Town") != null, "the installed content");
+        }
+
+        [Fact]
+        public void UninstallAsksFirstThenRemovesTheRowAndItsFile()
+        {
+            mLauncher.WaitFor(() => mLauncher.Item<InstalledItem>(mPanel, "Lamp") != null, "the lamp");
+            mLauncher.CheckAndClick(mPanel, mLauncher.Item<InstalledItem>(mPanel, "Lamp"), "mBtnUninstall_Click");
+
+            Assert.True(mLauncher.Shown(Strings.kPrompt_ConfirmUninstall));
+            mLauncher.WaitFor(() => mLauncher.Item<InstalledItem>(mPanel, "Lamp") == null, "the uninstalled row");
+            Assert.False(File.Exists(Path.Combine(mLauncher.UserData, "Installed", "Lamp.Sims3Pack")));
+        }
+
+        [Fact]
+        public void NothingIsUninstalledWhileTheGameRuns()
+        {
+            InstalledItem town = mLauncher.Item<InstalledItem>(mPanel, "Town");
+            Assert.True(BusinessLogic.Instance.GameController.LaunchGame());
+            mLauncher.CheckAndClick(mPanel, town, "mBtnUninstall_Click");
+
+            Assert.True(mLauncher.Shown(Strings.kError_GameIsRunning));
+            mLauncher.WaitFor(() => mLauncher.Form.Visible && mLauncher.Item<InstalledItem>(mPanel, "Town") != null, "the game to end");
+            Assert.True(File.Exists(Path.Combine(mLauncher.UserData, "Installed", "Town.Sims3Pack")));
+        }
+    }
+}
