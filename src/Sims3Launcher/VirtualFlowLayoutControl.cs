@@ -1036,10 +1036,9 @@ namespace Sims3Launcher
             return;
         }
 
-        // Example: 10 items give last index 9 and a cap of 9 - 4 = 5, so a first visible index of
-        // 6 drops to 5. An empty list gives a cap of 0.
-        int iIndexLast = Math.Max(0, this.ItemCount - 1);
-        int iFirst = Math.Max(0, iIndexLast - kVisibleItemsMaxCount);
+        // The cap matches the scroll position's: 10 items give a cap of 10 - 4 = 6, so a first
+        // visible index of 7 drops to 6 and the last item stays in view. An empty list gives 0.
+        int iFirst = Math.Max(0, this.ItemCount - kVisibleItemsMaxCount);
 
         if (this.mFirstVisibleItem > iFirst)
         {

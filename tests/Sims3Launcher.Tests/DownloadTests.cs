@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using Sims3Launcher.Localization;
 using Sims3Launcher.UI;
+using Sims3Launcher.UI.Controls;
 using Xunit;
 
 namespace Sims3Launcher.Tests
@@ -58,6 +59,23 @@ namespace Sims3Launcher.Tests
 
             mLauncher.WaitFor(() => mLauncher.Item<DownloadItem>(mPanel, "Batched") != null, "the batched package");
             Assert.True(DateTime.Now - read > TimeSpan.FromSeconds(5));
+        }
+
+        [Fact]
+        public void TheLastRowStaysInViewAfterARemoveAtTheBottom()
+        {
+            TSLFlowLayoutPanel view = mLauncher.Run(() => new TSLFlowLayoutPanel());
+            DownloadFlowLayoutControl rows = mLauncher.Run(() => new DownloadFlowLayoutControl(view, new CustomScrollbar()));
+            for (uint key = 1; key <= 6; ++key)
+            {
+                DownloadItem item = Launcher.Download(S3L_ContentType.S3L_CCT_Object, 0, 0, 90000 + key);
+                mLauncher.Run(() => rows.AddItem(item, false));
+            }
+            mLauncher.Run(() => rows.ScrollValue = 6 * 67);
+
+            mLauncher.Run(() => rows.RemoveItem(90003));
+
+            Assert.Equal(90006u, mLauncher.Run(() => ((BaseGenericControl)view.Controls[3]).Item.Key));
         }
 
         private InstalledItem InstallListItem(string name)

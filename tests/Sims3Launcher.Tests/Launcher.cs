@@ -121,6 +121,20 @@ namespace Sims3Launcher.Tests
             return path;
         }
 
+        /// <summary>
+        /// A download item as the engine would describe it.
+        /// </summary>
+        public static DownloadItem Download(S3L_ContentType type, uint subType, uint agsFlags, uint key = 0)
+        {
+            BusinessLogic.S3L_DownloadItem native = new BusinessLogic.S3L_DownloadItem();
+            native.nType = type;
+            native.nSubType = subType;
+            native.nAGSFlags = agsFlags;
+            native.nKey = key;
+            typeof(BusinessLogic.S3L_GenericItem).GetField("szContentName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(native, new byte[512]);
+            return new DownloadItem(native);
+        }
+
         public static T Field<T>(object target, string name)
         {
             return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using Sims3Launcher.Localization;
 using Xunit;
 
@@ -21,13 +20,13 @@ namespace Sims3Launcher.Tests
         [Fact]
         public void EachTabShowsItsOwnTypes()
         {
-            DownloadItem human = Item(S3L_ContentType.S3L_CCT_CASPart, 0, 0);
-            DownloadItem pet = Item(S3L_ContentType.S3L_CCT_CASPart, 0, 0x0200);
-            DownloadItem coat = Item(S3L_ContentType.S3L_CCT_CoatSet, 0, 0);
-            DownloadItem world = Item(S3L_ContentType.S3L_CCT_World, 0, 0);
-            DownloadItem horse = Item(S3L_ContentType.S3L_CCT_Preset, (uint)S3L_ContentSubType.S3L_Pet_HorsePreset, 0);
-            DownloadItem outfit = Item(S3L_ContentType.S3L_CCT_Preset, (uint)S3L_ContentSubType.S3L_Color_OutfitPreset, 0);
-            DownloadItem shot = Item(S3L_ContentType.S3L_CCT_Screenshot, 0, 0);
+            DownloadItem human = Launcher.Download(S3L_ContentType.S3L_CCT_CASPart, 0, 0);
+            DownloadItem pet = Launcher.Download(S3L_ContentType.S3L_CCT_CASPart, 0, 0x0200);
+            DownloadItem coat = Launcher.Download(S3L_ContentType.S3L_CCT_CoatSet, 0, 0);
+            DownloadItem world = Launcher.Download(S3L_ContentType.S3L_CCT_World, 0, 0);
+            DownloadItem horse = Launcher.Download(S3L_ContentType.S3L_CCT_Preset, (uint)S3L_ContentSubType.S3L_Pet_HorsePreset, 0);
+            DownloadItem outfit = Launcher.Download(S3L_ContentType.S3L_CCT_Preset, (uint)S3L_ContentSubType.S3L_Color_OutfitPreset, 0);
+            DownloadItem shot = Launcher.Download(S3L_ContentType.S3L_CCT_Screenshot, 0, 0);
 
             Assert.True(Utility.DoesFilterMatch(S3L_ContentType.S3L_CCT_Unknown, false, shot));
             Assert.True(Utility.DoesFilterMatch(S3L_ContentType.S3L_CCT_Sim, false, human));
@@ -66,14 +65,5 @@ namespace Sims3Launcher.Tests
             Assert.Equal(current, Locale.Instance.LocaleName);
         }
 
-        private static DownloadItem Item(S3L_ContentType type, uint subType, uint agsFlags)
-        {
-            BusinessLogic.S3L_DownloadItem native = new BusinessLogic.S3L_DownloadItem();
-            native.nType = type;
-            native.nSubType = subType;
-            native.nAGSFlags = agsFlags;
-            typeof(BusinessLogic.S3L_GenericItem).GetField("szContentName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(native, new byte[512]);
-            return new DownloadItem(native);
-        }
     }
 }
