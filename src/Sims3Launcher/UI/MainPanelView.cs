@@ -53,6 +53,7 @@ namespace Sims3Launcher.UI
 				new NewWindow3EventHandler(OnNewWindow3);
 			mMainBrowser.BeforeNavigate2 +=
 				new BeforeNavigate2EventHandler(OnBeforeNavigate2);
+			mMainBrowser.ObjectForScripting = ScriptMethods.Instance;
 
 			// Starts hidden until a page completes and Visible has been set to true.
 			base.Visible = false;
