@@ -174,10 +174,7 @@ namespace Sims3Launcher.UI
                 return;
             }
 
-            using (MessageDialog dialog = new MessageDialog(msg, Strings.kError_Caption, MessageDialog.kDefAlignment))
-            {
-                dialog.ShowDialog(this);
-            }
+            ShowMessage(msg, Strings.kError_Caption);
         }
 
         /// <summary>
