@@ -281,6 +281,11 @@ namespace Sims3Launcher
 		private uint mContentAGSFlags;
 
 		private Image mThumbnail = null;
+		/// <summary>
+		/// The stock icon of an item without a thumbnail, read once: each read of the resource gives a
+		/// new Bitmap, and the rows set their thumbnail again whenever it is another image.
+		/// </summary>
+		protected static readonly Image sNoThumbnail = Properties.Resources.launcher_table_status_converted;
 		private bool mChecked;
 		S3L_ItemStatus mS3l_Status;
 
@@ -596,7 +601,7 @@ namespace Sims3Launcher
 				Image result = base.Thumbnail;
 
 				if (result == null)
-					return Properties.Resources.launcher_table_status_converted;
+					return sNoThumbnail;
 
 				return result;
 			}
@@ -693,7 +698,7 @@ namespace Sims3Launcher
                     {
 				        case S3L_DLItemXferState.S3L_DLXS_Downloading:
 				        case S3L_DLItemXferState.S3L_DLXS_Success:
-					        return Properties.Resources.launcher_table_status_converted;
+					        return sNoThumbnail;
                     }
 
 				return result;
@@ -902,7 +907,7 @@ namespace Sims3Launcher
 				Image result = base.Thumbnail;
 
 				if (result == null)
-					return Properties.Resources.launcher_table_status_converted;
+					return sNoThumbnail;
 
 				return result;
 			}

@@ -1,6 +1,10 @@
+using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Sims3Launcher.Localization;
 using Sims3Launcher.UI;
+using Sims3Launcher.UI.Controls;
 using Xunit;
 
 namespace Sims3Launcher.Tests
@@ -40,6 +44,24 @@ namespace Sims3Launcher.Tests
             Assert.True(mLauncher.Shown(Strings.kError_GameIsRunning));
             mLauncher.WaitFor(() => mLauncher.Form.Visible && mLauncher.Item<InstalledItem>(mPanel, "Town") != null, "the game to end");
             Assert.True(File.Exists(Path.Combine(mLauncher.UserData, "Installed", "Town.Sims3Pack")));
+        }
+
+        [Fact]
+        public void ARowWithoutAThumbnailOfItsOwnKeepsItsImageOverPaints()
+        {
+            InstalledItem town = mLauncher.Item<InstalledItem>(mPanel, "Town");
+            mLauncher.Run(() =>
+            {
+                TSLFlowLayoutPanel rows = Launcher.Field<TSLFlowLayoutPanel>(mPanel, "mContentView");
+                BaseContentControl row = rows.Controls.OfType<BaseContentControl>().First(c => c.Item == town);
+                PictureBox thumbnail = Launcher.Field<PictureBox>(row, "mThumbnail");
+                row.Refresh();
+                Image shown = thumbnail.Image;
+                row.Refresh();
+
+                Assert.NotNull(shown);
+                Assert.Same(shown, thumbnail.Image);
+            });
         }
     }
 }
