@@ -902,7 +902,7 @@ namespace Sims3.SimIFace.CAS
         Jaw = 0x00000400,
         Lower = 0x00000800,
         Nostril = 0x00001000,
-        Side = 0x00000200,
+        Side = 0x00002000,
         Tip = 0x00004000,
         Upper = 0x00008000,
 

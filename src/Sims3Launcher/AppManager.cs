@@ -510,6 +510,7 @@ namespace Sims3Launcher
 
         private static void OnThreadException(object sender, ThreadExceptionEventArgs e)
         {
+            UserLog.LogMessage("Unhandled exception on the UI thread", e.Exception);
         }
 
         private void IdleProcessing()
@@ -630,7 +631,7 @@ namespace Sims3Launcher
                         // The batch is sent only after a quiet gap with no new paths, e.g. 6 s
                         // since the last append, so files dropped in quick succession are
                         // installed together. A fresh builder starts the next batch.
-                        if (sinceLastUpdate.Seconds > 5)
+                        if ((int)sinceLastUpdate.TotalSeconds > 5)
                         {
                             BusinessLogic.Instance.Support.HandleS3PackFile(mInstallCommands.ToString());
                             mInstallCommands = new StringBuilder();
@@ -661,6 +662,9 @@ namespace Sims3Launcher
                 // Opening a file runs "<exe> -file:"<path>"", which Main turns into an install
                 // request.
                 commandKey.SetValue(string.Empty, sExePath + " -file:\"%1\"", RegistryValueKind.String);
+                commandKey.Close();
+                fileKey.Close();
+                openInfoKey.Close();
             }
             catch (Exception)
             {

@@ -60,9 +60,9 @@ namespace Sims3Launcher
                 if (key != null)
                 {
                     mSoftwareUpdateMode = (SoftwareUpdateMode)Convert.ToInt32(key.GetValue(kKeySoftwareUpdateMode, 1));
-                    // Save writes the DateTime through SetValue, which stores its string form, so
-                    // the value is parsed back here with Convert.ToDateTime.
-                    mDateTimeOffline = Convert.ToDateTime(key.GetValue(kKeyDateTimeOffline, DateTime.Now));
+                    // Save writes the DateTime as an invariant-culture string, so the value is parsed
+                    // back here with the same culture whatever the user's regional format.
+                    mDateTimeOffline = Convert.ToDateTime(key.GetValue(kKeyDateTimeOffline, DateTime.Now), System.Globalization.CultureInfo.InvariantCulture);
                     mPageIndex = Convert.ToInt32(key.GetValue(kKeyPageIndex, 0));
                     mFirstRun = Convert.ToInt32(key.GetValue(kKeyFirstRun, 1));
                     mCCDisabled = Convert.ToInt32(key.GetValue(kKeyCCDisabled, 0));
@@ -99,7 +99,7 @@ namespace Sims3Launcher
             {
                 RegistryKey key = Registry.CurrentUser.OpenSubKey(kKeyRoot, true);
                 key.SetValue(kKeySoftwareUpdateMode, (int)mSoftwareUpdateMode);
-                key.SetValue(kKeyDateTimeOffline, mDateTimeOffline);
+                key.SetValue(kKeyDateTimeOffline, mDateTimeOffline.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 key.SetValue(kKeyPageIndex, mPageIndex);
                 key.SetValue(kKeyFirstRun, mFirstRun);
                 key.SetValue(kKeyCCDisabled, mCCDisabled);

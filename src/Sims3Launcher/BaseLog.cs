@@ -39,9 +39,10 @@ namespace Sims3Launcher
 		{
 			// With no listeners the message is dropped; a listener that throws stops the remaining
 			// listeners and passes the exception to the caller.
-			if (bl != null)
+			LogMessageDelegate listeners = bl;
+			if (listeners != null)
 			{
-				bl(message);
+				listeners(message);
 			}
 		}
 	}

@@ -1110,7 +1110,10 @@ namespace Sims3Launcher
 				try
 				{
 					UmnanagedStore store = new UmnanagedStore(itemKeys);
-					return fn(store.mData, store.nCount);
+					bool bResult = fn(store.mData, store.nCount);
+					// Keeps the store, whose finalizer frees the keys, alive until the call returns.
+					GC.KeepAlive(store);
+					return bResult;
 				}
 				catch (Exception)
 				{
@@ -1124,6 +1127,7 @@ namespace Sims3Launcher
 				{
 					UmnanagedStore store = new UmnanagedStore(itemKeys);
 					fn(store.mData, store.nCount);
+					GC.KeepAlive(store);
 				}
 				catch (Exception)
 				{
@@ -2634,9 +2638,9 @@ namespace Sims3Launcher
                 if (!e.Cancelled)
                 {
 
-                    // The worker's result is always the error code set by OnLoadStart. A cancelled
-                    // run leaves the last error unchanged.
-                    mLastErrorCode = (S3L_ErrorResultCode)e.Result;
+                    // The worker's result is the error code set by OnLoadStart; a worker that threw
+                    // counts as a failed load. A cancelled run leaves the last error unchanged.
+                    mLastErrorCode = (e.Error == null) ? (S3L_ErrorResultCode)e.Result : S3L_ErrorResultCode.S3L_E_PatchManager_GetPatchFailed;
                     if (LoadCompletedEvent != null)
                     {
                         bool bHasPatches = (mCodePatches.Count > 0);

@@ -253,11 +253,11 @@ namespace Sims3Launcher
 
 
 		/// <summary>
-		/// The hash is the per-instance default, not derived from Key.
+		/// Derived from Key, so items that Equals calls equal hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return Key.GetHashCode();
 		}
 
 
@@ -672,6 +672,8 @@ namespace Sims3Launcher
 		{
 			base.Modify(item);
 
+			MissingPkgType = item.missingPkgType;
+			MissingPkgIndex = item.missingPkgIndex;
 			if (EPExportModeCheckPassed != item.bVerifyEPExportModePassed)
 			{
 				EPExportModeCheckPassed = item.bVerifyEPExportModePassed;

@@ -73,9 +73,10 @@ namespace Sims3Launcher
 
         protected override void Shutdown()
         {
-            // Only the download status handler is taken off here; the error and taskbar
-            // subscriptions remain.
             BusinessLogic.Instance.Events.DLStatusChangedEvent -= new BusinessLogic.S3LEvents.DLStatusChangedDelegate(OnStatusChanged);
+            BusinessLogic.Instance.Events.StatusErrorForItemEvent -= new BusinessLogic.S3LEvents.StatusErrorForItemDelegate(OnItemError);
+            AppManager.Instance.HideInTaskBarEvent -= new AppManager.HideInTaskBarDelegate(OnHideInTaskBar);
+            AppManager.Instance.UnhideInTaskBarEvent -= new AppManager.UnhideInTaskBarDelegate(OnUnhideInTaskBar);
             base.Shutdown();
         }
 
@@ -186,9 +187,9 @@ namespace Sims3Launcher
                         }
                         else
                         {
-                            // Only reports a missing item while the list is not loaded.
-                            // InstallList and UploadList report it only when the list is loaded.
-                            if(!ListLoaded)
+                            // Like InstallList and UploadList, a missing item is reported only
+                            // when the list is loaded.
+                            if(ListLoaded)
                             {
                                 // The list is loaded...what happened here?
                                 Utility.UserStackTrace(new Exception("UNHANDLED CONDITION"));

@@ -62,8 +62,9 @@ namespace Sims3Launcher
 
         protected override void Shutdown()
         {
-            // Only the install status handler is taken off here.
             BusinessLogic.Instance.Events.InstallStatusChangedEvent -= new BusinessLogic.S3LEvents.InstallStatusChangedDelegate(OnStatusChanged);
+            AppManager.Instance.HideInTaskBarEvent -= new AppManager.HideInTaskBarDelegate(OnHideInTaskBar);
+            AppManager.Instance.UnhideInTaskBarEvent -= new AppManager.UnhideInTaskBarDelegate(OnUnhideInTaskBar);
             base.Shutdown();
         }
 

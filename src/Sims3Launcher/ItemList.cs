@@ -400,8 +400,8 @@ namespace Sims3Launcher
         public delegate void ListOperationDelegate(ReadOnlyCollection<T> roc);
 
         /// <summary>
-        /// AsReadOnly wraps the live list; it does not copy it. fn runs after the lock is released,
-        /// so a change on another thread can alter roc while fn reads it.
+        /// fn gets a copy of the list taken under the lock, so a change on another thread while fn
+        /// runs does not alter roc.
         /// </summary>
         public void ListOperation(ListOperationDelegate fn)
         {
@@ -410,7 +410,7 @@ namespace Sims3Launcher
             ReadOnlyCollection<T> roc = null;
             lock (SyncObject)
             {
-                roc = mList.AsReadOnly();
+                roc = new List<T>(mList).AsReadOnly();
             }
 
             fn(roc);
@@ -481,9 +481,8 @@ namespace Sims3Launcher
                 // Lock our list while removing so we don't have any weird conflicts
                 lock (SyncObject)
                 {
-                    // The item is removed from mList only; its mFastFind entry stays, so Find can
-                    // still return it until the next Clear.
                     bListRemoved = mList.Remove(t);
+                    mFastFind.Remove(t.Key);
                 }
             }
 

@@ -94,6 +94,9 @@ namespace Sims3Launcher
         {
             BusinessLogic.Instance.Events.MediaStatusChangedEvent -= new BusinessLogic.S3LEvents.MediaStatusChangedDelegate(OnStatusChanged);
             BusinessLogic.Instance.Events.ULStatusChangedEvent -= new BusinessLogic.S3LEvents.ULStatusChangedDelegate(OnStatusChanged);
+            BusinessLogic.Instance.Events.StatusErrorForItemEvent -= new BusinessLogic.S3LEvents.StatusErrorForItemDelegate(OnItemError);
+            AppManager.Instance.HideInTaskBarEvent -= new AppManager.HideInTaskBarDelegate(OnHideInTaskBar);
+            AppManager.Instance.UnhideInTaskBarEvent -= new AppManager.UnhideInTaskBarDelegate(OnUnhideInTaskBar);
             base.Shutdown();
         }
 

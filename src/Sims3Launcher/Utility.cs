@@ -169,8 +169,9 @@ namespace Sims3Launcher
                         catch (AbandonedMutexException )
                         {
                             // We are here because code holding the mutex crashed or was killed
-                            // before releasing the mutex.  The mutex state is undefined, so we
-                            // go around the loop and try to acquire it again.
+                            // before releasing the mutex.  This thread now owns it, so it lets it
+                            // go once and goes around the loop to acquire it again.
+                            aMutex.ReleaseMutex();
                             bNeedMoreProcessing = true;
                         }
                     }

@@ -915,8 +915,9 @@ namespace Sims3Launcher
             // update.
             this.UpdateVisibleRange();
 
-            // if the removed item was actually visible, refresh. Otherwise don't.
-            if (bItemVisible)
+            // Refresh if the removed item was visible, or sat above the first visible one so the
+            // shown items moved up. Otherwise don't.
+            if (bItemVisible || lastIndex < this.mFirstVisibleItem)
             {
                 this.RefreshVisual();
             }
@@ -949,6 +950,7 @@ namespace Sims3Launcher
     {
         mCollectionManager.Clear();
 
+        this.mScrollValue = 0;
         this.mFirstVisibleItem = 0;
         // clear information about the items, but leave
         // the actual container controls

@@ -1,6 +1,10 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using Sims3Launcher.Localization;
 using Sims3Launcher.UI;
 using Sims3Launcher.UI.Controls;
@@ -76,6 +80,63 @@ namespace Sims3Launcher.Tests
             mLauncher.Run(() => rows.RemoveItem(90003));
 
             Assert.Equal(90006u, mLauncher.Run(() => ((BaseGenericControl)view.Controls[3]).Item.Key));
+        }
+
+        [Fact]
+        public void ShowingThePanelAgainKeepsOneSelectionHandlerAnItem()
+        {
+            mLauncher.WaitFor(() => mLauncher.Item<DownloadItem>(mPanel, "Start") != null, "the -file: package");
+            for (int i = 0; i < 2; ++i)
+            {
+                mLauncher.Run(() => mLauncher.Form.OnPanelDisplay(S3L_PanelType.S3L_PT_Welcome));
+                mLauncher.Run(() => mLauncher.Form.OnPanelDisplay(S3L_PanelType.S3L_PT_Downloads));
+            }
+
+            Delegate listeners = (Delegate)typeof(ContentItemBase).GetField("updateListeners_SelectedChange",
+                BindingFlags.Instance | BindingFlags.NonPublic).GetValue(mLauncher.Item<DownloadItem>(mPanel, "Start"));
+            Assert.Equal(1, listeners.GetInvocationList().Count(d => d.Target == mPanel));
+        }
+
+        [Fact]
+        public void AHeldArrowScrollsOnTheUiThreadAndAWheelWithNothingToScrollIsIgnored()
+        {
+            Form window = null;
+            CustomScrollbar bar = null;
+            int steps = 0;
+            bool offUiThread = false;
+            mLauncher.Run(() =>
+            {
+                window = new Form();
+                bar = new CustomScrollbar();
+                bar.Height = 300;
+                bar.Maximum = 1000;
+                bar.LargeChange = 268;
+                bar.Scroll += (s, e) =>
+                {
+                    ++steps;
+                    offUiThread |= bar.InvokeRequired;
+                };
+                window.Controls.Add(bar);
+                window.Show();
+                Point arrow = new Point(5, bar.Height - 5);
+                Cursor.Position = bar.PointToScreen(arrow);
+                Launcher.Call(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, arrow.X, arrow.Y, 0));
+            });
+            Thread.Sleep(600);
+            mLauncher.Run(() => Launcher.Call(bar, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 295, 0)));
+            Assert.True(steps > 2, "the arrow repeated " + steps + " times");
+            Assert.False(offUiThread);
+
+            // A range that is exactly one page scrolls nothing, though the thumb has room to move.
+            mLauncher.Run(() =>
+            {
+                bar.Minimum = 67;
+                bar.Maximum = 335;
+                bar.Value = 67;
+                bar.CustomScrollbar_MouseWheel(bar, new MouseEventArgs(MouseButtons.None, 0, 0, 0, -120));
+                window.Dispose();
+            });
+            Assert.Equal(67, bar.Value);
         }
 
         private InstalledItem InstallListItem(string name)

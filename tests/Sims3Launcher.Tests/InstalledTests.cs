@@ -27,11 +27,13 @@ namespace Sims3Launcher.Tests
         public void UninstallAsksFirstThenRemovesTheRowAndItsFile()
         {
             mLauncher.WaitFor(() => mLauncher.Item<InstalledItem>(mPanel, "Lamp") != null, "the lamp");
-            mLauncher.CheckAndClick(mPanel, mLauncher.Item<InstalledItem>(mPanel, "Lamp"), "mBtnUninstall_Click");
+            InstalledItem lamp = mLauncher.Item<InstalledItem>(mPanel, "Lamp");
+            mLauncher.CheckAndClick(mPanel, lamp, "mBtnUninstall_Click");
 
             Assert.True(mLauncher.Shown(Strings.kPrompt_ConfirmUninstall));
             mLauncher.WaitFor(() => mLauncher.Item<InstalledItem>(mPanel, "Lamp") == null, "the uninstalled row");
             Assert.False(File.Exists(Path.Combine(mLauncher.UserData, "Installed", "Lamp.Sims3Pack")));
+            Assert.Null(InstallList.Instance.Find(lamp.Key));
         }
 
         [Fact]
@@ -44,6 +46,20 @@ namespace Sims3Launcher.Tests
             Assert.True(mLauncher.Shown(Strings.kError_GameIsRunning));
             mLauncher.WaitFor(() => mLauncher.Form.Visible && mLauncher.Item<InstalledItem>(mPanel, "Town") != null, "the game to end");
             Assert.True(File.Exists(Path.Combine(mLauncher.UserData, "Installed", "Town.Sims3Pack")));
+        }
+
+        [Fact]
+        public void AListOperationReadsTheListAsItWasWhenItStarted()
+        {
+            InstallList.Instance.ListOperation(roc =>
+            {
+                foreach (InstalledItem item in roc)
+                {
+                    // A change made meanwhile, as the engine's thread makes them, moves the item
+                    // to the end of the list.
+                    InstallList.Instance.Modify(item);
+                }
+            });
         }
 
         [Fact]

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Threading;
 using Sims3Launcher.Localization;
 using Xunit;
 
@@ -54,6 +56,19 @@ namespace Sims3Launcher.Tests
 
             Assert.Equal(new List<string> { file, "sims3://download/A" }, Utility.ReceiveLauncherCommands());
             Assert.False(Utility.HasLauncherCommands);
+
+            // A thread that ends while holding the commands' lock leaves it abandoned: the next
+            // reader takes it over and lets it go, so a later sender still gets through.
+            string lockName = (string)typeof(Utility).GetField("kCmdFileMutexGUID", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Thread holder = new Thread(() => new Mutex(false, lockName).WaitOne());
+            holder.Start();
+            holder.Join();
+            Assert.Null(Utility.ReceiveLauncherCommands());
+            Thread sender = new Thread(() => Utility.SendInstallRequest(file));
+            sender.IsBackground = true;
+            sender.Start();
+            Assert.True(sender.Join(15000), "the sender waited for the lock");
+            Assert.Equal(new List<string> { file }, Utility.ReceiveLauncherCommands());
             File.Delete(file);
         }
 

@@ -1,3 +1,6 @@
+using System;
+using System.ComponentModel;
+using System.Threading;
 using Sims3Launcher.UI;
 using Sims3Launcher.UI.Controls;
 using Xunit;
@@ -31,6 +34,35 @@ namespace Sims3Launcher.Tests
             Assert.True(mLauncher.Run(() => Launcher.Field<UploadPanelView>(form, "mUploadPanelView").Visible));
             Assert.False(mLauncher.Run(() => Launcher.Field<DownloadPanelView>(form, "mDownloadPanelView").Visible));
             Assert.True(mLauncher.Run(() => Launcher.Field<NavButtonControl>(form, "mUploadsButton").Checked));
+        }
+
+        [Fact]
+        public void ListsAndPatchesLoadAgainOnAThreadThatIsAlreadyNamed()
+        {
+            Exception failure = null;
+            Thread pooled = new Thread(() =>
+            {
+                try
+                {
+                    foreach (object loader in new object[] { DownloadList.Instance, InstallList.Instance, BusinessLogic.Instance.PatchManager })
+                    {
+                        // Cancelled before it starts, so a list stops at its first item.
+                        BackgroundWorker worker = new BackgroundWorker();
+                        worker.WorkerSupportsCancellation = true;
+                        worker.CancelAsync();
+                        Launcher.Call(loader, "OnLoadStart", worker, new DoWorkEventArgs(null));
+                    }
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+            });
+            pooled.Name = "an earlier load";
+            pooled.Start();
+            pooled.Join();
+
+            Assert.Null(failure);
         }
 
         [Fact]

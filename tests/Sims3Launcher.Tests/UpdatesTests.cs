@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using Sims3Launcher.Localization;
@@ -59,6 +61,16 @@ namespace Sims3Launcher.Tests
 
             BusinessLogic.PatchData none = new BusinessLogic.PatchData("game");
             Assert.False(GetPatchInfo("<patchTargets/>", ref none));
+        }
+
+        [Fact]
+        public void APatchLoadThatThrowsEndsAsAFailedLoad()
+        {
+            BusinessLogic.S3LPatchManager patches = BusinessLogic.Instance.PatchManager;
+            mLauncher.Run(() => Launcher.Call(patches, "OnLoadCompleted", patches,
+                new RunWorkerCompletedEventArgs(null, new InvalidOperationException("the load failed"), false)));
+
+            Assert.Equal(S3L_ErrorResultCode.S3L_E_PatchManager_GetPatchFailed, patches.LastError);
         }
 
         [Fact]

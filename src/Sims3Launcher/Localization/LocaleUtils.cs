@@ -323,7 +323,7 @@ namespace Sims3Launcher.Localization
                 }
                 case S3L_ContentType.S3L_CCT_Outfit:
                 {
-                    result = Strings.kContentType_Household;
+                    result = Strings.kBodyType_FullOutfit;
                     break;
                 }
                 case S3L_ContentType.S3L_CCT_CoatSet:

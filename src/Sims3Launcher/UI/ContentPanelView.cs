@@ -144,6 +144,7 @@ namespace Sims3Launcher.UI
             if (Utility.DoesFilterMatch(mContentType, mbFilterPetContent, item))
             {
                mLayoutControl.AddItem(item, bFirst);
+               item.SelectedChangeEvent -= new ContentItemBase.ContentItemUpdateDelegate(OnItemSelectedChange);
                item.SelectedChangeEvent += new ContentItemBase.ContentItemUpdateDelegate(OnItemSelectedChange);
             }
          }
@@ -162,6 +163,7 @@ namespace Sims3Launcher.UI
                if (Utility.DoesFilterMatch(mContentType, mbFilterPetContent, item))
                {
                   mLayoutControl.AddItem(item, false);
+                  item.SelectedChangeEvent -= new ContentItemBase.ContentItemUpdateDelegate(OnItemSelectedChange);
                   item.SelectedChangeEvent += new ContentItemBase.ContentItemUpdateDelegate(OnItemSelectedChange);
                }
             }
@@ -173,6 +175,7 @@ namespace Sims3Launcher.UI
          if (item == null)
             return;
 
+         item.SelectedChangeEvent -= new ContentItemBase.ContentItemUpdateDelegate(OnItemSelectedChange);
          mLayoutControl.RemoveItem(item.Key);
 
          // This is a forced update, because the removed item may have been the only selected one.
@@ -200,6 +203,11 @@ namespace Sims3Launcher.UI
          lock (this)
          {
             mSuspendLayoutCount--;
+            // Clamped so a completion without a start cannot push the count below zero.
+            if (mSuspendLayoutCount < 0)
+            {
+               mSuspendLayoutCount = 0;
+            }
             if (mSuspendLayoutCount == 0)
             {
                ResumeLayout();
@@ -393,6 +401,7 @@ namespace Sims3Launcher.UI
          }
          catch (Exception)
          {
+            AppManager.Instance.MainForm.DisplayError(Strings.kError_UnableToUnInstall);
          }
          finally
          {

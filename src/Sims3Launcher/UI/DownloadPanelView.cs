@@ -96,10 +96,13 @@ namespace Sims3Launcher.UI
                 lock (mAddItemLock)
                 {
                     // Subscribed before the filter test, so the item raises selection events even
-                    // when it is not shown in the view.
+                    // when it is not shown in the view; taken off first so it is subscribed once.
+                    item.SelectedChangeEvent -= OnItemSelectedChange;
                     item.SelectedChangeEvent += OnItemSelectedChange;
 
-                    if (Utility.DoesFilterMatch(mDownloadTypeFilter, mbFilterPetContent, item))
+                    // Installed items are left out when the show-installed check box is cleared.
+                    if (Utility.DoesFilterMatch(mDownloadTypeFilter, mbFilterPetContent, item) &&
+                        (mShowIntalledContent.Checked || !item.IsInstalled))
                     {
                         mLayoutControl.AddItem(item, bFirst);
                     }
@@ -120,6 +123,7 @@ namespace Sims3Launcher.UI
                     // This can take some time for very large number of downloads, so take the lock to ensure we don't do this twice.
                     foreach (DownloadItem item in roc)
                     {
+                        item.SelectedChangeEvent -= OnItemSelectedChange;
                         item.SelectedChangeEvent += OnItemSelectedChange;
 
                         if (Utility.DoesFilterMatch(mDownloadTypeFilter, mbFilterPetContent, item))
@@ -227,10 +231,11 @@ namespace Sims3Launcher.UI
         {
             
             // When enabling, the cached states from the last UpdateUIControls are restored, and
-            // Install stays off while the main form is installing or uninstalling. When disabling,
-            // every control is turned off and the wait cursor is set for the whole application.
+            // Install and Delete stay off while the main form is installing or uninstalling. When
+            // disabling, every control is turned off and the wait cursor is set for the whole
+            // application.
             mBtnInstall.Enabled = (bEnable ? mbInstallEnabledState && !AppManager.Instance.MainForm.IsInstallingOrUinstalling : false);
-            mBtnDelete.Enabled = (bEnable ? mbDeleteEnabledState : false);
+            mBtnDelete.Enabled = (bEnable ? mbDeleteEnabledState && !AppManager.Instance.MainForm.IsInstallingOrUinstalling : false);
             mSelectAllBtn.Enabled = (bEnable ? IsDownloadItemsAvailable : false);
             mSelectNoneBtn.Enabled = (bEnable ? (mbInstallEnabledState || mbDeleteEnabledState) : false);
             mShowFileButton.Enabled = (bEnable ? mbShowFileEnabledState : false);
@@ -587,7 +592,7 @@ namespace Sims3Launcher.UI
         private void mBtnInstall_Click(object sender, EventArgs e)
         {
             // All main-form controls are off during the request; finally turns them back on even
-            // if it throws, and the inner catch swallows any failure.
+            // if it throws, and the inner catch reports any failure.
             AppManager.Instance.MainForm.DoDisableAllControls();
             try
             {
@@ -597,6 +602,7 @@ namespace Sims3Launcher.UI
                 }
                 catch (Exception)
                 {
+                    AppManager.Instance.MainForm.DisplayError(Strings.kError_ContentInstall);
                 }
             }
             finally

@@ -139,7 +139,7 @@ namespace Sims3Launcher.UI
 			// Launch the registration page
 			try
 			{
-				MainPanelView.OpenDefaultBrowser(MainPanelView.RegistrationUrl.ToString());
+				MainPanelView.OpenDefaultBrowser(MainPanelView.RegistrationUrl);
 			}
 			finally
 			{

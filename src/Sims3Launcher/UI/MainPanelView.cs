@@ -304,10 +304,11 @@ namespace Sims3Launcher.UI
 				{
 					mLastCompletedUrl = e.Url;
 				}
-
-				mbNotBlank = (e.Url.ToString() != kAboutBlank);
-				base.Visible = (mbRequestedVisibility && mbNotBlank);
 			}
+
+			// The blank page has no host, so this is decided outside the test above.
+			mbNotBlank = (e.Url.ToString() != kAboutBlank);
+			base.Visible = (mbRequestedVisibility && mbNotBlank);
 
 			if (PageUpdateEvent != null)
 			{
@@ -571,6 +572,10 @@ namespace Sims3Launcher.UI
 			get
 			{
 				Uri contentUri = GetUri(S3L_URLReqType.S3L_URT_Content);
+				if (contentUri == null)
+				{
+					return null;
+				}
 
 				string urlReg = "https://" + contentUri.Host + "/register.html";
 				urlReg = urlReg.Replace(@"launcher.", @"www.");
@@ -755,14 +760,15 @@ namespace Sims3Launcher.UI
 			key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(@"http\shell\open\command");
 			string[] names = key.GetValueNames();
 			string value = key.GetValue(names[0]).ToString();
+			key.Close();
 			string[] quotes = value.Split('"');
 			return quotes[1];
 		}
 
 		/// <summary>
 		/// Opens url in the browser registered for http. Double quotes become %22 so the URL stays
-		/// one quoted argument, and null gives an empty argument. Only NT 3 to 5 skip the runas
-		/// verb. All errors are swallowed.
+		/// one quoted argument, and null gives an empty argument. The browser is never started with
+		/// the runas verb, so a page's URL does not open elevated. All errors are swallowed.
 		/// </summary>
 		public static void OpenDefaultBrowser(string url)
 		{
@@ -770,7 +776,7 @@ namespace Sims3Launcher.UI
 			{
 				OperatingSystem os = Environment.OSVersion;
 				Version vs = os.Version;
-				bool bRunAs = true;
+				bool bRunAs = false;
 
 				if (os.Platform == PlatformID.Win32NT)
 				{

@@ -215,7 +215,9 @@ namespace Sims3Launcher.UI
 				return;
 			}
 			Init();
-			ShowDefaultPage();
+			// LoadPatches has already shown the first patch's description when there is one.
+			if(!BusinessLogic.Instance.PatchManager.PatchAvailable)
+				ShowDefaultPage();
 		}
 
 		//Handler for ReadyForUserEvent
@@ -415,6 +417,7 @@ namespace Sims3Launcher.UI
 				BusinessLogic.Instance.Interprocess.SetValueByKey(S3L_CookieKeys.S3L_CK_DB_LauncherShowPatchNotesOnStartup, "true"); 
 				AppManager.ExitApp();
  			}catch(Exception){
+				AppManager.Instance.MainForm.DisplayError(Sims3Launcher.Localization.Strings.kError_PatchInstallStartError);
  			}
  		}		
 

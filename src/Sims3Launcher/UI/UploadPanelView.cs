@@ -176,6 +176,7 @@ namespace Sims3Launcher.UI
                 // handler.
                 if (Utility.DoesFilterMatch(mUploadTypeFilter, mbFilterPetContent, item))
                 {
+                    item.SelectedChangeEvent -= OnItemSelectedChange;
                     item.SelectedChangeEvent += OnItemSelectedChange;
 
                     mLayoutControl.AddItem(item, bFirst);
@@ -195,6 +196,7 @@ namespace Sims3Launcher.UI
                 {
                     if (Utility.DoesFilterMatch(mUploadTypeFilter, mbFilterPetContent, item))
                     {
+                        item.SelectedChangeEvent -= OnItemSelectedChange;
                         item.SelectedChangeEvent += OnItemSelectedChange;
 
                         mLayoutControl.AddItem(item, false);

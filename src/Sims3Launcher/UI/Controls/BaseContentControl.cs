@@ -191,7 +191,7 @@ namespace Sims3Launcher.UI.Controls
 		private bool IsUserInputEnabled()
 		{
 			return (mContentItem != null &&
-					(mContentItem.CurStatus != S3L_ItemStatus.S3L_IS_Disabled ||
+					(mContentItem.CurStatus != S3L_ItemStatus.S3L_IS_Disabled &&
 					mContentItem.CurStatus != S3L_ItemStatus.S3L_IS_Success));
 		}
 

@@ -119,10 +119,11 @@ namespace Sims3Launcher.UI.Controls
 			ThumbMiddleImage = Resources.launcher_scrollbar_thumb;
 			ScrollbarBackgroundImage = Resources.launcher_scrollbar_bk;
 
-			// With no SynchronizingObject, Elapsed runs on a thread-pool thread. The tick handler
-			// and the Scroll event it raises therefore run off the UI thread. At 125 ms an arrow
-			// held down repeats 8 times a second.
+			// The control is the SynchronizingObject, so Elapsed, the tick handler and the Scroll
+			// event it raises run on the UI thread. At 125 ms an arrow held down repeats 8 times a
+			// second.
 			moMousePressTimer = new System.Timers.Timer();
+			moMousePressTimer.SynchronizingObject = this;
 			moMousePressTimer.Interval = 125;
 			moMousePressTimer.Enabled = false;      // don't enable timer until mouse is down
 			moMousePressTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.CustomScrollbar_TickElapsed);
@@ -476,7 +477,7 @@ namespace Sims3Launcher.UI.Controls
 					moValue = nNewContentScrollValue;
 				}
 
-				moThumbTop = ( int )System.Math.Ceiling( moValue * ( float )scrollRange / ( float )upper );
+				moThumbTop = ( int )System.Math.Ceiling( ( moValue - Minimum ) * ( float )scrollRange / ( float )upper );
 
 				if ( moScrollHandler != null ) moScrollHandler( this, new System.EventArgs() );
 
@@ -535,7 +536,8 @@ namespace Sims3Launcher.UI.Controls
 
 			int nUpper = Maximum - Minimum - LargeChange;
 			int nThumbRange = nTrackHeight - nThumbHeight;
-			if ( nThumbRange == 0 )
+			// Nothing scrolls without a free track or a range to scroll; nUpper is a divisor below.
+			if ( nThumbRange == 0 || nUpper <= 0 )
 			{
 				return;
 			}
@@ -573,7 +575,7 @@ namespace Sims3Launcher.UI.Controls
 				// Wheel and drag derive Value from the pixel position, while arrows derive the
 				// pixel position from Value. The cast truncates toward zero.
 				float flatValuePercent = ( float )moThumbTop / ( float )nThumbRange;
-				float flatNewValue = flatValuePercent * ( Maximum - LargeChange );
+				float flatNewValue = Minimum + flatValuePercent * ( Maximum - Minimum - LargeChange );
 				moValue = ( int )flatNewValue;
 
 				if ( moScrollHandler != null )
@@ -634,7 +636,7 @@ namespace Sims3Launcher.UI.Controls
 				}
 
 				float flatNewValuePercent = ( float )moThumbTop / ( float )nTrackRange;
-				float flatNewValue = flatNewValuePercent * ( Maximum - LargeChange );
+				float flatNewValue = Minimum + flatNewValuePercent * ( Maximum - Minimum - LargeChange );
 				Debug.Assert( flatNewValue < Maximum );
 				moValue = ( int )flatNewValue;
 				Debug.WriteLine( "Value: " + moValue );
@@ -806,6 +808,10 @@ namespace Sims3Launcher.UI.Controls
 			if (disposing && (components != null))
 			{
 				components.Dispose();
+			}
+			if (disposing)
+			{
+				moMousePressTimer.Dispose();
 			}
 			base.Dispose( disposing );
 		}

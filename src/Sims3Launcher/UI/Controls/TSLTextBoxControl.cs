@@ -74,9 +74,9 @@ namespace Sims3Launcher.UI.Controls
         
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
-            // These two characters are let through without the width check, so they are accepted
-            // even when the box is full.
-            char dotChar = Convert.ToChar(Win32.MapVirtualKey(46, Win32.VirutalKeyMapType.MAPVK_VK_TO_CHAR));
+            // These two characters, the period (VK_OEM_PERIOD) and backspace, are let through
+            // without the width check, so they are accepted even when the box is full.
+            char dotChar = Convert.ToChar(Win32.MapVirtualKey(0xBE, Win32.VirutalKeyMapType.MAPVK_VK_TO_CHAR));
             char backspaceChar = Convert.ToChar(Win32.MapVirtualKey(8, Win32.VirutalKeyMapType.MAPVK_VK_TO_CHAR));
             if (mInvalidChars.Contains(e.KeyChar))
             {
@@ -128,6 +128,7 @@ namespace Sims3Launcher.UI.Controls
             float pixels = ((actualHeight - 7) * em_height / line_spacing);
             
             Font = new Font(oldFont.FontFamily, pixels, oldFont.Style, GraphicsUnit.Pixel);
+            oldFont.Dispose();
         }
         #endregion
 
@@ -147,8 +148,8 @@ namespace Sims3Launcher.UI.Controls
         }
 
         /// <summary>
-        /// Measures the current text with newStr inserted at the caret and reports true when the
-        /// result would reach the usable client size.
+        /// Measures the current text with newStr in place of the selection and reports true when
+        /// the result would reach the usable client size.
         /// </summary>
         private bool IsTooWide(string newStr)
         {
@@ -159,6 +160,7 @@ namespace Sims3Launcher.UI.Controls
                 g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
 
                 StringBuilder allText = new StringBuilder(this.Text);
+                allText.Remove(this.SelectionStart, this.SelectionLength);
                 allText.Insert(this.SelectionStart, newStr);
 
                 StringFormat format = StringFormat.GenericDefault;
