@@ -194,8 +194,8 @@ namespace Sims3Launcher.UI.Controls
 			set
 			{
 				// Value is not clamped and this setter raises no Scroll. The thumb top is
-				// Value/(Maximum − Minimum − LargeChange) of the free track, capped at 1. Example:
-				// 450/900 × (360 − 56) = 152. If the divisor is 0, the thumb stays at the top.
+				// (Value − Minimum)/(Maximum − Minimum − LargeChange) of the free track, capped at 1.
+				// Example: 450/900 × (360 − 56) = 152. If the divisor is 0, the thumb stays at the top.
 				moValue = value;
 
 				int nSpanHeight = this.Height - ( UpArrowImage.Height + DownArrowImage.Height );
@@ -207,7 +207,7 @@ namespace Sims3Launcher.UI.Controls
 				float flatNewValuePercentage = 0f;
 				if ( nNewContentMax != 0 )
 				{
-					flatNewValuePercentage = ( float )moValue / ( float )nNewContentMax;
+					flatNewValuePercentage = ( float )( moValue - Minimum ) / ( float )nNewContentMax;
 					if ( flatNewValuePercentage >= 1f )
 					{
 						flatNewValuePercentage = 1f;
