@@ -104,6 +104,7 @@ namespace Sims3Launcher.Tests
             CustomScrollbar bar = null;
             int steps = 0;
             bool offUiThread = false;
+            Point arrow = new Point(5, 295);
             mLauncher.Run(() =>
             {
                 window = new Form();
@@ -118,12 +119,11 @@ namespace Sims3Launcher.Tests
                 };
                 window.Controls.Add(bar);
                 window.Show();
-                Point arrow = new Point(5, bar.Height - 5);
                 Cursor.Position = bar.PointToScreen(arrow);
                 Launcher.Call(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, arrow.X, arrow.Y, 0));
             });
             Thread.Sleep(600);
-            mLauncher.Run(() => Launcher.Call(bar, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 295, 0)));
+            mLauncher.Run(() => Launcher.Call(bar, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, arrow.X, arrow.Y, 0)));
             Assert.True(steps > 2, "the arrow repeated " + steps + " times");
             Assert.False(offUiThread);
 
