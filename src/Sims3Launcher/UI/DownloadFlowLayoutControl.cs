@@ -21,10 +21,10 @@ namespace Sims3Launcher.UI
 		/// </summary>
 		protected override Control CreateItemControl()
 		{
-			BaseTransferControl ird = new BaseTransferControl();
-			ird.OnItemClicked += mCollectionManager.OnSelectItem;
-			ird.OnItemChecked += mCollectionManager.OnCheckItem;
-			return ird;
+			BaseTransferControl control = new BaseTransferControl();
+			control.OnItemClicked += mCollectionManager.OnSelectItem;
+			control.OnItemChecked += mCollectionManager.OnCheckItem;
+			return control;
 		}
 	}
 }
