@@ -14,11 +14,11 @@ namespace Sims3Launcher.UI
 		/// on any item reach it.
 		/// </summary>
 		protected override System.Windows.Forms.Control CreateItemControl() {
-			var bControl = new Controls.BaseContentControl();
-			bControl.OnItemClicked += mCollectionManager.OnSelectItem;
-			bControl.OnItemChecked += mCollectionManager.OnCheckItem;
+			var control = new Controls.BaseContentControl();
+			control.OnItemClicked += mCollectionManager.OnSelectItem;
+			control.OnItemChecked += mCollectionManager.OnCheckItem;
 
-			return bControl;
+			return control;
 		}
 	}
 }
