@@ -278,10 +278,10 @@ namespace Sims3Launcher.UI
             mbInitialized = true;
             bool ESRBVisible = false;
 
-            uint ip = BusinessLogic.Instance.Online.InstalledProducts;
+            uint installedProducts = BusinessLogic.Instance.Online.InstalledProducts;
             // The Pets tab is shown only when this one bit of InstalledProducts is set;
             // EnableControls also keeps it disabled otherwise.
-            mbShowPetsTab = ((0x200 & ip) != 0);
+            mbShowPetsTab = ((0x200 & installedProducts) != 0);
             if (BusinessLogic.Instance.Online.SKU == (uint)S3L_SKU.S3L_SKU_Windows_EA)
             {
                 ESRBVisible = IsESRBLabelVisible();
