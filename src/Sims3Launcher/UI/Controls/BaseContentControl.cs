@@ -149,8 +149,8 @@ namespace Sims3Launcher.UI.Controls
 
 			Color backColor = selected ? kSelectedBackColor : kDefaultBackColor;
 			Color textColor = kDefaultTextColor;
-			Image cbck = Properties.Resources.launcher_check_on;
-			Image cbuk = Properties.Resources.launcher_check_off;
+			Image checkImage = Properties.Resources.launcher_check_on;
+			Image noCheckImage = Properties.Resources.launcher_check_off;
 			Image leftShadow = selected ? mDownLeftShadow : mDefaultLeftShadow;
 
 			switch (mContentItem.CurStatus)
@@ -185,7 +185,7 @@ namespace Sims3Launcher.UI.Controls
 			SetForeColor(textColor);
 			// The image follows the checkbox's current state, so callers set Checked before
 			// calling this.
-			mCheckBox.Image = mCheckBox.Checked ? cbck : cbuk;
+			mCheckBox.Image = mCheckBox.Checked ? checkImage : noCheckImage;
 		}
 
 		private bool IsUserInputEnabled()
