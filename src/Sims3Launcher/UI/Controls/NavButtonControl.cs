@@ -12,8 +12,8 @@ namespace Sims3Launcher.UI.Controls
     /// </summary>
     public class NavButtonControl : TSLBaseRadioButtonControl
     {
-        private const AppManager.RegionId mDefaultRegion = AppManager.RegionId.kRegion_NavButtonDefault;
-        private const AppManager.RegionId mCheckedRegion = AppManager.RegionId.kRegion_NavButtonChecked;
+        private const AppManager.RegionId kDefaultRegion = AppManager.RegionId.kRegion_NavButtonDefault;
+        private const AppManager.RegionId kCheckedRegion = AppManager.RegionId.kRegion_NavButtonChecked;
 
         private bool mbNewDatafound;
         private Image mNewDataDefaultImage;
@@ -60,12 +60,12 @@ namespace Sims3Launcher.UI.Controls
                 {
                     // The window region changes along with the image, so the clickable shape
                     // follows the checked or default look.
-                    Utils.SetRegion(this, mCheckedRegion);
+                    Utils.SetRegion(this, kCheckedRegion);
                     Image = mbNewDatafound ? mNewDataCheckedImage : mCheckedImage;
                 }
                 else
                 {
-                    Utils.SetRegion(this, mDefaultRegion);
+                    Utils.SetRegion(this, kDefaultRegion);
                     Image = mbNewDatafound ? mNewDataDefaultImage : mDefaultImage;
                 }
             }
@@ -121,12 +121,12 @@ namespace Sims3Launcher.UI.Controls
             {
 				if (Checked)
 				{
-					Utils.SetRegion(this, mCheckedRegion);
+					Utils.SetRegion(this, kCheckedRegion);
 					Image = mbNewDatafound ? mNewDataCheckedImage : mCheckedImage;
 				}
 				else
 				{
-					Utils.SetRegion(this, mDefaultRegion);
+					Utils.SetRegion(this, kDefaultRegion);
 					Image = mbNewDatafound ? mNewDataDefaultImage : mDefaultImage;
 				}
             }
