@@ -76,8 +76,8 @@ namespace Sims3Launcher.UI.Controls
         {
             // These two characters, the period (VK_OEM_PERIOD) and backspace, are let through
             // without the width check, so they are accepted even when the box is full.
-            char dotChar = Convert.ToChar(Win32.MapVirtualKey(0xBE, Win32.VirutalKeyMapType.MAPVK_VK_TO_CHAR));
-            char backspaceChar = Convert.ToChar(Win32.MapVirtualKey(8, Win32.VirutalKeyMapType.MAPVK_VK_TO_CHAR));
+            char dotChar = Convert.ToChar(Win32.MapVirtualKey((uint)Keys.OemPeriod, Win32.VirutalKeyMapType.MAPVK_VK_TO_CHAR));
+            char backspaceChar = Convert.ToChar(Win32.MapVirtualKey((uint)Keys.Back, Win32.VirutalKeyMapType.MAPVK_VK_TO_CHAR));
             if (mInvalidChars.Contains(e.KeyChar))
             {
                 AppManager.Instance.MainForm.DisplayError(Strings.kError_InvalidNameChar);
