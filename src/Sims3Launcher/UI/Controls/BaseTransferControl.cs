@@ -119,7 +119,7 @@ namespace Sims3Launcher.UI.Controls
                 textColor = kSuccessTextColor;
 
                 // The thumbnail region is set only once, while it is null. Any state other than
-                // success or failure clears it again at 126.
+                // success or failure clears it again below.
                 if (mThumbnail.Region == null)
                     Utils.SetRegion(mThumbnail, AppManager.RegionId.kRegion_TableRowScreen);
             }
