@@ -97,7 +97,7 @@ namespace SharedDotNet
         {
             get
             {
-                List<string> keys = (List<String>)new List<string>(mISOtoHAL.Keys);
+                List<string> keys = new List<string>(mISOtoHAL.Keys);
                 return keys.ToArray();
             }
         }
@@ -105,7 +105,7 @@ namespace SharedDotNet
         {
             get
             {
-                List<string> keys = (List<String>)new List<string>(mHALtoISO.Keys);
+                List<string> keys = new List<string>(mHALtoISO.Keys);
                 return keys.ToArray();
             }
         }
