@@ -13,7 +13,7 @@ namespace Sims3Launcher.UI
       private delegate void OnUpdateUIControlsDelegate();
       private delegate void SetScrollbarCallback();
       private const string kPackageFileExt = ".package";
-      private const uint kPetsTabProductFlag = 0x200;
+      private const uint kPetsTabProductFlag = (uint)Sims3.ProductFlag_CS.kProductFlag_EP05;
 
       private bool mbShowPetsTab = true;
       bool mbInitialized;

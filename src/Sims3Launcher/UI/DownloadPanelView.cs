@@ -281,7 +281,7 @@ namespace Sims3Launcher.UI
             uint installedProducts = BusinessLogic.Instance.Online.InstalledProducts;
             // The Pets tab is shown only when this one bit of InstalledProducts is set;
             // EnableControls also keeps it disabled otherwise.
-            mbShowPetsTab = ((0x200 & installedProducts) != 0);
+            mbShowPetsTab = (((uint)Sims3.ProductFlag_CS.kProductFlag_EP05 & installedProducts) != 0);
             if (BusinessLogic.Instance.Online.SKU == (uint)S3L_SKU.S3L_SKU_Windows_EA)
             {
                 ESRBVisible = IsESRBLabelVisible();

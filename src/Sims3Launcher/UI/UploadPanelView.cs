@@ -94,7 +94,7 @@ namespace Sims3Launcher.UI
             //determine whether to show pets
             uint installedProducts = BusinessLogic.Instance.Online.InstalledProducts;
             // The pets tab is shown only when this bit of InstalledProducts is set.
-            mbShowPetsTab = (((installedProducts & 512u) != 0));
+            mbShowPetsTab = (((installedProducts & (uint)Sims3.ProductFlag_CS.kProductFlag_EP05) != 0));
 
             // wire up events
 
