@@ -1073,18 +1073,18 @@ namespace Sims3Launcher
 		public abstract class S3L_Collection<S3LT> where S3LT : S3L_GenericItem, new()
 		{
 			[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-			protected delegate IntPtr CppMethod1();
+			protected delegate IntPtr CppGetItemMethod();
 			[UnmanagedFunctionPointer(CallingConvention.StdCall)]
 			[return: MarshalAs(UnmanagedType.I1)]
-			protected delegate bool CppMethod2(IntPtr pItemIDList, UInt32 nItems);
+			protected delegate bool CppItemKeysMethod(IntPtr pItemIDList, UInt32 nItems);
 			[UnmanagedFunctionPointer(CallingConvention.StdCall)]
 			[return: MarshalAs(UnmanagedType.I1)]
-			protected delegate void CppMethod3(IntPtr pItemIDList, UInt32 nItems);
+			protected delegate void CppItemKeysVoidMethod(IntPtr pItemIDList, UInt32 nItems);
 
 			protected abstract S3LT First { get; }
 			protected abstract S3LT Next { get; }
 
-			protected static S3LT CallCppMethod1(CppMethod1 fn)
+			protected static S3LT CallCppGetItemMethod(CppGetItemMethod fn)
 			{
 				try
 				{
@@ -1105,7 +1105,7 @@ namespace Sims3Launcher
 				}
 			}
 
-			protected static bool CallCppMethod2(CppMethod2 fn, int[] itemKeys)
+			protected static bool CallCppItemKeysMethod(CppItemKeysMethod fn, int[] itemKeys)
 			{
 				try
 				{
@@ -1121,7 +1121,7 @@ namespace Sims3Launcher
 				}
 			}
 
-			protected static void CallCppMethod3(CppMethod3 fn, int[] itemKeys)
+			protected static void CallCppItemKeysVoidMethod(CppItemKeysVoidMethod fn, int[] itemKeys)
 			{
 				try
 				{
@@ -1232,8 +1232,8 @@ namespace Sims3Launcher
 
                 public UmnanagedStore(int[] itemKeys)
                 {
-                    // A null key array throws here. The CallCppMethod helpers catch it, so
-                    // CallCppMethod2 returns false and CallCppMethod3 does nothing.
+                    // A null key array throws here. The helpers that create the store catch it, so
+                    // CallCppItemKeysMethod returns false and CallCppItemKeysVoidMethod does nothing.
                     this.nCount = (uint)itemKeys.Length;
                     // The buffer is four bytes per key, so three keys take 12 bytes. Each int is
                     // copied as it is into the 32-bit slots the native list expects.
@@ -1281,12 +1281,12 @@ namespace Sims3Launcher
 
 			internal S3LMedia() : base() {}
 
-			protected override S3L_MediaItem First { get { return CallCppMethod1(S3L_mm_GetFirstMediaItem); } }
-			protected override S3L_MediaItem Next { get { return CallCppMethod1(S3L_mm_GetNextMediaItem); } }
+			protected override S3L_MediaItem First { get { return CallCppGetItemMethod(S3L_mm_GetFirstMediaItem); } }
+			protected override S3L_MediaItem Next { get { return CallCppGetItemMethod(S3L_mm_GetNextMediaItem); } }
  
 			public bool RemoveItems(int[] itemKeys)
 			{
-				return CallCppMethod2(S3L_mm_RemoveItems, itemKeys);
+				return CallCppItemKeysMethod(S3L_mm_RemoveItems, itemKeys);
 			}
 
 			public bool SetDescription(int key, string name, string desc)
@@ -1329,17 +1329,17 @@ namespace Sims3Launcher
 
             internal S3LUpload() : base() { }
 
-            protected override S3L_UploadItem First { get { return CallCppMethod1(S3L_mu_GetFirstUploadItem); } }
-            protected override S3L_UploadItem Next { get { return CallCppMethod1(S3L_mu_GetNextUploadItem); } }
+            protected override S3L_UploadItem First { get { return CallCppGetItemMethod(S3L_mu_GetFirstUploadItem); } }
+            protected override S3L_UploadItem Next { get { return CallCppGetItemMethod(S3L_mu_GetNextUploadItem); } }
 
             public bool RemoveItems(int[] itemKeys)
             {
-                return CallCppMethod2(S3L_mu_RemoveItems, itemKeys);
+                return CallCppItemKeysMethod(S3L_mu_RemoveItems, itemKeys);
             }
 
             public bool UploadItems(int[] itemKeys)
             {
-                return CallCppMethod2(S3L_mu_UploadItems, itemKeys);
+                return CallCppItemKeysMethod(S3L_mu_UploadItems, itemKeys);
             }
 
         } // end class S3LUpload 
@@ -1376,8 +1376,8 @@ namespace Sims3Launcher
 
             internal S3LDownload() : base() { }
 
-            protected override S3L_DownloadItem First { get { return CallCppMethod1(S3L_md_GetFirstDownloadItem); } }
-            protected override S3L_DownloadItem Next { get { return CallCppMethod1(S3L_md_GetNextDownloadItem); } }
+            protected override S3L_DownloadItem First { get { return CallCppGetItemMethod(S3L_md_GetFirstDownloadItem); } }
+            protected override S3L_DownloadItem Next { get { return CallCppGetItemMethod(S3L_md_GetNextDownloadItem); } }
 
             public void QueueForDownload(string strURL)
             {
@@ -1395,18 +1395,18 @@ namespace Sims3Launcher
                 // Keys are gathered from the given download items and passed to native as one
                 // list.
                 int[] itemKeys = ItemList<DownloadItem>.GetKeysAndMark(items, typeof(DownloadItem), false);
-                return CallCppMethod2(S3L_md_InstallItems, itemKeys);
+                return CallCppItemKeysMethod(S3L_md_InstallItems, itemKeys);
             }
 
             public bool IsAnyInstallableItems(ICollection<DownloadItem> items)
             {
                 int[] itemKeys = ItemList<DownloadItem>.GetKeysAndMark(items, typeof(DownloadItem), false);
-                return CallCppMethod2(S3L_md_IsAnyInstallableItems, itemKeys);
+                return CallCppItemKeysMethod(S3L_md_IsAnyInstallableItems, itemKeys);
             }
 
             public bool RemoveItems(int[] itemKeys)
             {
-                return CallCppMethod2(S3L_md_RemoveItems, itemKeys);
+                return CallCppItemKeysMethod(S3L_md_RemoveItems, itemKeys);
             }
 
         } // end class S3LDownload 
@@ -1437,8 +1437,8 @@ namespace Sims3Launcher
 
 			internal S3LInstall() : base() { }
 
-			protected override S3L_InstallItem First { get { return CallCppMethod1(S3L_mi_GetFirstInstallItem); } }
-			protected override S3L_InstallItem Next { get { return CallCppMethod1(S3L_mi_GetNextInstallItem); } }
+			protected override S3L_InstallItem First { get { return CallCppGetItemMethod(S3L_mi_GetFirstInstallItem); } }
+			protected override S3L_InstallItem Next { get { return CallCppGetItemMethod(S3L_mi_GetNextInstallItem); } }
 
 			#region Methods
             public void SetCustomContentFlag(bool bRunWithCustomContent)
@@ -1454,7 +1454,7 @@ namespace Sims3Launcher
 
             public void UninstallItems(int[] itemKeys)
 			{
-				CallCppMethod3(S3L_mi_UninstallItems, itemKeys);
+				CallCppItemKeysVoidMethod(S3L_mi_UninstallItems, itemKeys);
 			}
 			#endregion
 		} // end class S3LInstall
