@@ -471,9 +471,9 @@ namespace Sims3Launcher
                     //   inside the DLL wasn't always completed before threads were started. Instead of needing to
                     //   re-architecture all of the threads, they are now started here. Initialization of statics
                     //   can and should probably continue to occur in S3L_g_InitBusinessLogicEngine
-                    DownloadList init1 = DownloadList.Instance;
-                    UploadList init2 = UploadList.Instance;
-                    InstallList init3 = InstallList.Instance;
+                    DownloadList downloadList = DownloadList.Instance;
+                    UploadList uploadList = UploadList.Instance;
+                    InstallList installList = InstallList.Instance;
 
                     string datacmds = GetDataBuildArgs(cmdArgs);
                     if (!String.IsNullOrEmpty(datacmds))
