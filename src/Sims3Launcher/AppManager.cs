@@ -503,8 +503,7 @@ namespace Sims3Launcher
         {
             //get localized application name
             ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(Sims3LauncherForm));
-            string appLocalizedName = componentResourceManager.GetString("$this.Text");
-            return appLocalizedName;
+            return componentResourceManager.GetString("$this.Text");
         }
 
 

@@ -1096,8 +1096,7 @@ namespace Sims3Launcher
 						return default(S3LT);
 					}
 
-					S3LT collItem = (S3LT)Marshal.PtrToStructure(itemPtr, typeof(S3LT));
-					return collItem;
+					return (S3LT)Marshal.PtrToStructure(itemPtr, typeof(S3LT));
 				}
 				catch (Exception)
 				{
@@ -1875,8 +1874,7 @@ namespace Sims3Launcher
 					bool rc = S3L_g_GetPackageIdForItem(nKey, pBuf, S3L_MAX_TEXT_SIZE);
 					if (rc)
 					{
-						String retVal = Marshal.PtrToStringAnsi(pBuf);
-						return retVal;
+						return Marshal.PtrToStringAnsi(pBuf);
 					}
 				}
 				catch (Exception)
