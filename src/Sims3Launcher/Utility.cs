@@ -273,7 +273,7 @@ namespace Sims3Launcher
                 else
                 {
                     // Default to char is hex and specific non-valid char in url.
-                    s += string.Format("%{0:x2}", (byte)byteArray[i]);
+                    s += string.Format("%{0:x2}", byteArray[i]);
                 }
             }
 
