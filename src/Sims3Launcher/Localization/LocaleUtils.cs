@@ -31,8 +31,8 @@ namespace Sims3Launcher.Localization
         {
             if (size >= kOneGigabyte)
             {
-                float megabytes = (float)size / (float)kOneGigabyte;
-                return megabytes.ToString("F") + " " + Strings.kFileSizeUnit_Gigabyte;
+                float gigabytes = (float)size / (float)kOneGigabyte;
+                return gigabytes.ToString("F") + " " + Strings.kFileSizeUnit_Gigabyte;
             }
             else if (size >= kOneMegabyte)
             {
