@@ -704,8 +704,8 @@ namespace Sims3Launcher
         {
             // When we find another window with the launcher's child window,
             // record the handle.
-            IntPtr winStyle = Win32.FindWindowEx(hwnd, IntPtr.Zero, null, "0245C82B-EB81-4cb7-93B9-63FD94736297");
-            if(winStyle != IntPtr.Zero)
+            IntPtr launcherChildWnd = Win32.FindWindowEx(hwnd, IntPtr.Zero, null, "0245C82B-EB81-4cb7-93B9-63FD94736297");
+            if(launcherChildWnd != IntPtr.Zero)
             {
                 shParentWnd = hwnd;
                 // Return false to break the enumeration because we already found the first launcher.
