@@ -245,11 +245,11 @@ namespace Sims3Launcher
         {
             if (ePanel == S3L_PanelType.S3L_PT_Uploads)
             {
-                UploadItem dli = Find(key);
+                UploadItem uploadItem = Find(key);
 
-                if (dli != null)
+                if (uploadItem != null)
                 {
-                    dli.OnTransferError(ePanel, code, strMessage);
+                    uploadItem.OnTransferError(ePanel, code, strMessage);
                 }
             }
         }
