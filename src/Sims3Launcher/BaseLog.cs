@@ -11,7 +11,7 @@ namespace Sims3Launcher
 		public delegate void LogMessageDelegate(string message);
 		// multicast delegate where message is sent off to.
 		// Hook up something to the event that can handle the string message
-		private LogMessageDelegate bl = null;
+		private LogMessageDelegate mListeners = null;
 		/// <summary>
 		/// Add and remove are synchronized so listeners can subscribe and unsubscribe from several
 		/// threads without losing a delegate.
@@ -22,14 +22,14 @@ namespace Sims3Launcher
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bl += value;
+				mListeners += value;
 			}
 
 			//Remove a registered callback
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bl -= value;
+				mListeners -= value;
 			}
 		}
 		#endregion
@@ -39,7 +39,7 @@ namespace Sims3Launcher
 		{
 			// With no listeners the message is dropped; a listener that throws stops the remaining
 			// listeners and passes the exception to the caller.
-			LogMessageDelegate listeners = bl;
+			LogMessageDelegate listeners = mListeners;
 			if (listeners != null)
 			{
 				listeners(message);
