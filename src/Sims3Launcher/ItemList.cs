@@ -517,16 +517,16 @@ namespace Sims3Launcher
         /// </summary>
         public static int[] GetKeysAndMark(IEnumerable<T> list, bool bToBeRemoved)
         {
-            List<int> al = new List<int>();
+            List<int> keys = new List<int>();
 
             foreach (T t in list)
             {
                 t.ToBeRemoved = bToBeRemoved;
 
-                al.Add((int)t.Key);
+                keys.Add((int)t.Key);
             }
 
-            return al.ToArray();
+            return keys.ToArray();
         }
 
         /// <summary>
@@ -537,7 +537,7 @@ namespace Sims3Launcher
         {
             // Get the keys based only on a certain type
 
-            List<int> al = new List<int>();
+            List<int> keys = new List<int>();
 
             foreach (T t in list)
             {
@@ -545,12 +545,12 @@ namespace Sims3Launcher
                 {
                     t.ToBeRemoved = bToBeRemoved;
 
-                    al.Add((int)t.Key);
+                    keys.Add((int)t.Key);
                 }
 
             }
 
-            return al.ToArray();
+            return keys.ToArray();
         }
         #endregion
     }
