@@ -227,9 +227,9 @@ namespace Sims3Launcher
         {
             if(item != null)
             {
-                List<DownloadItem> l = new List<DownloadItem>();
-                l.Add(item);
-                BusinessLogic.Instance.Download.InstallItems(l);
+                List<DownloadItem> items = new List<DownloadItem>();
+                items.Add(item);
+                BusinessLogic.Instance.Download.InstallItems(items);
             }
         }
         #endregion
