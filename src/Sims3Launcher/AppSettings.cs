@@ -59,7 +59,7 @@ namespace Sims3Launcher
                 RegistryKey key = Registry.CurrentUser.OpenSubKey(kKeyRoot);
                 if (key != null)
                 {
-                    mSoftwareUpdateMode = (SoftwareUpdateMode)Convert.ToInt32(key.GetValue(kKeySoftwareUpdateMode, 1));
+                    mSoftwareUpdateMode = (SoftwareUpdateMode)Convert.ToInt32(key.GetValue(kKeySoftwareUpdateMode, (int)SoftwareUpdateMode.kPrompt));
                     // Save writes the DateTime as an invariant-culture string, so the value is parsed
                     // back here with the same culture whatever the user's regional format.
                     mDateTimeOffline = Convert.ToDateTime(key.GetValue(kKeyDateTimeOffline, DateTime.Now), System.Globalization.CultureInfo.InvariantCulture);
